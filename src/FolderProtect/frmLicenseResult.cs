@@ -353,7 +353,7 @@ namespace FolderProtect
                 return;
             }
 
-            clsLicense.clsLicense.CheckAvailableLicense(this, IptLicenseKey);
+            clsRegister.clsRegister.CheckLicenseAvailable(IptLicenseKey);
         }
 
         private void frmLicenseResult_KeyDown(object sender, KeyEventArgs e)
