@@ -345,7 +345,7 @@ namespace clsRegProtect
             if (dwEnrtyID > dwEntries)
             {
                 clsLog.main.WriteLogFile(string.Format("current EntryID [{0}] is greate than dwEntries [{1}] on RegProt_ReleasePolicyByIndex", dwEnrtyID, dwEntries), clsLog.main.LogType.Error);
-                return Result;
+                return false;
             }
 
             Result = Flt_RIRemoveEntry(dwEnrtyID, szPassword);
@@ -368,7 +368,7 @@ namespace clsRegProtect
             if (dwEnrtyID > dwEntries)
             {
                 clsLog.main.WriteLogFile(string.Format("current EntryID [{0}] is greate than dwEntries [{1}] on RegProt_GetEntryID", dwEnrtyID, dwEntries), clsLog.main.LogType.Error);
-                return Result;
+                return false;
             }
 
             StringBuilder psFileInc = new StringBuilder(8192);
