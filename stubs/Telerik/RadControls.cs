@@ -76,7 +76,7 @@ namespace Telerik.WinControls.UI
     public class RadTextBox : TextBox, ISupportInitialize
     {
         private readonly RadTextBoxElement textBoxElement;
-        public RadTextBox() { textBoxElement = new RadTextBoxElement(this); }
+        public RadTextBox() { textBoxElement = new RadTextBoxElement(this); SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         public string ThemeName { get; set; }
         public RadTextBoxElement TextBoxElement { get { return textBoxElement; } }
         public void BeginInit() { }
