@@ -19,22 +19,25 @@ namespace FolderProtect
             this.DialogResult = (DialogResult)clsRegister.clsRegister.RegisterCheck.RC_QuitApplication;
         }
 
-        private void InitializeLanguage(clsRegister.clsRegister.RegisterType retRegisterType)
+        /// <summary>The text for a registration result; frmRegisterInitial shows the same texts.</summary>
+        internal static string GetRegisterMessage(clsRegister.clsRegister.RegisterType retRegisterType)
         {
-            string szReason;
             switch (retRegisterType)
             {
-                case clsRegister.clsRegister.RegisterType.Error_Network: szReason = clsLang.clsLang.msg_register_network_fail; break;
-                case clsRegister.clsRegister.RegisterType.Error_WrongSerialNo: szReason = clsLang.clsLang.msg_register_wrong_serialno; break;
-                case clsRegister.clsRegister.RegisterType.Error_DuplicateSerialNo: szReason = clsLang.clsLang.msg_register_duplicate_serialno; break;
-                case clsRegister.clsRegister.RegisterType.Error_WrongReActivateKey: szReason = clsLang.clsLang.msg_register_wrong_reactivatekey; break;
-                case clsRegister.clsRegister.RegisterType.Expired: szReason = clsLang.clsLang.msg_register_expired; break;
-                case clsRegister.clsRegister.RegisterType.Error_DB: szReason = clsLang.clsLang.msg_register_internal_error; break;
-                default: szReason = clsLang.clsLang.msg_register_licensekey_serialno; break;
+                case clsRegister.clsRegister.RegisterType.Error_Network: return clsLang.clsLang.msg_register_network_fail;
+                case clsRegister.clsRegister.RegisterType.Error_WrongSerialNo: return clsLang.clsLang.msg_register_wrong_serialno;
+                case clsRegister.clsRegister.RegisterType.Error_DuplicateSerialNo: return clsLang.clsLang.msg_register_duplicate_serialno;
+                case clsRegister.clsRegister.RegisterType.Error_WrongReActivateKey: return clsLang.clsLang.msg_register_wrong_reactivatekey;
+                case clsRegister.clsRegister.RegisterType.Expired: return clsLang.clsLang.msg_register_expired;
+                case clsRegister.clsRegister.RegisterType.Normal: return clsLang.clsLang.msg_register_licensekey_serialno;
+                default: return clsLang.clsLang.msg_register_internal_error;
             }
+        }
 
+        private void InitializeLanguage(clsRegister.clsRegister.RegisterType retRegisterType)
+        {
             this.Text = clsLang.clsLang.msg_register_serialno;
-            this.lblMessage.Text = clsLang.clsLang.msg_register_check_fail + "\n" + szReason;
+            this.lblMessage.Text = clsLang.clsLang.msg_register_check_fail + "\n" + GetRegisterMessage(retRegisterType);
             this.cmdRegisterLicense.Text = clsLang.clsLang.msg_register_licensekey;
             this.cmdReRegister.Text = clsLang.clsLang.msg_register_reregister;
             this.cmdQuit.Text = clsLang.clsLang.msg_quit;

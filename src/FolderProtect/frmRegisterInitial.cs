@@ -62,34 +62,16 @@ namespace FolderProtect
 
             Frm_WaitForm.Dispose();
 
-            switch (retType)
+            if (retType == clsRegister.clsRegister.RegisterType.Normal)
             {
-                case clsRegister.clsRegister.RegisterType.Normal:
-                    clsRegister.clsRegister.SetSerialNoToRegistry(clsGlobal.clsGlobal.g_ProductType, szSerialNo);
-                    clsLog.main.WriteLogFile("Register Initial . Normal", clsLog.main.LogType.Information);
-                    this.DialogResult = DialogResult.OK;
-                    this.Close();
-                    return;
-                case clsRegister.clsRegister.RegisterType.Error_Network:
-                    sMsg = clsLang.clsLang.msg_register_network_fail;
-                    break;
-                case clsRegister.clsRegister.RegisterType.Error_WrongSerialNo:
-                    sMsg = clsLang.clsLang.msg_register_wrong_serialno;
-                    break;
-                case clsRegister.clsRegister.RegisterType.Error_DuplicateSerialNo:
-                    sMsg = clsLang.clsLang.msg_register_duplicate_serialno;
-                    break;
-                case clsRegister.clsRegister.RegisterType.Error_WrongReActivateKey:
-                    sMsg = clsLang.clsLang.msg_register_wrong_reactivatekey;
-                    break;
-                case clsRegister.clsRegister.RegisterType.Expired:
-                    sMsg = clsLang.clsLang.msg_register_expired;
-                    break;
-                default:
-                    sMsg = clsLang.clsLang.msg_register_internal_error;
-                    break;
+                clsRegister.clsRegister.SetSerialNoToRegistry(clsGlobal.clsGlobal.g_ProductType, szSerialNo);
+                clsLog.main.WriteLogFile("Register Initial . Normal", clsLog.main.LogType.Information);
+                this.DialogResult = DialogResult.OK;
+                this.Close();
+                return;
             }
 
+            sMsg = frmRegisterCheck.GetRegisterMessage(retType);
             clsLog.main.WriteLogFile("Register Initial . " + retType.ToString(), clsLog.main.LogType.Error);
             clsCommon.main.ShowMyMessageBox(this, sMsg, MessageBoxButtons.OK, clsCommon.main.MessageType.Error, "");
         }

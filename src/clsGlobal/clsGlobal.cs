@@ -40,7 +40,7 @@ namespace clsGlobal
         public static bool g_Is64OS = Environment.Is64BitOperatingSystem;
         public static bool g_Is64App = Environment.Is64BitProcess;
         public static bool g_IsAdmin = new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
-        public static bool g_IsAdminGroup = new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
+        public static bool g_IsAdminGroup = g_IsAdmin;
         #endregion
 
         #region Product
