@@ -42,17 +42,18 @@ namespace FolderProtect
             // 
             // linkGetPassword
             // 
+            this.linkGetPassword.AutoSize = false;
             this.linkGetPassword.Cursor = System.Windows.Forms.Cursors.Hand;
             this.linkGetPassword.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.linkGetPassword.ForeColor = System.Drawing.Color.Blue;
             this.linkGetPassword.Location = new System.Drawing.Point(15, 52);
             this.linkGetPassword.Name = "linkGetPassword";
-            this.linkGetPassword.Size = new System.Drawing.Size(370, 21);
+            this.linkGetPassword.Size = new System.Drawing.Size(370, 42);
             this.linkGetPassword.Click += new System.EventHandler(this.linkGetPassword_Click);
             // 
             // cmdOK
             // 
-            this.cmdOK.Location = new System.Drawing.Point(180, 85);
+            this.cmdOK.Location = new System.Drawing.Point(180, 100);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(100, 32);
             this.cmdOK.TabIndex = 1;
@@ -62,7 +63,7 @@ namespace FolderProtect
             // 
             // cmdCancel
             // 
-            this.cmdCancel.Location = new System.Drawing.Point(285, 85);
+            this.cmdCancel.Location = new System.Drawing.Point(285, 100);
             this.cmdCancel.Name = "cmdCancel";
             this.cmdCancel.Size = new System.Drawing.Size(100, 32);
             this.cmdCancel.TabIndex = 2;
@@ -73,7 +74,7 @@ namespace FolderProtect
             // frmLogon
             // 
             this.AcceptButton = this.cmdOK;
-            this.ClientSize = new System.Drawing.Size(400, 130);
+            this.ClientSize = new System.Drawing.Size(400, 145);
             this.Controls.Add(this.lblPassword_c);
             this.Controls.Add(this.txtPassword);
             this.Controls.Add(this.linkGetPassword);

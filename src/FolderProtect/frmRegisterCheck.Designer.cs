@@ -60,13 +60,14 @@ namespace FolderProtect
             // frmRegisterCheck
             // 
             this.ClientSize = new System.Drawing.Size(500, 140);
-            this.ControlBox = false;
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.cmdRegisterLicense);
             this.Controls.Add(this.cmdReRegister);
             this.Controls.Add(this.cmdQuit);
             this.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmRegisterCheck";
             this.ThemeName = "TelerikMetro";
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();

@@ -73,9 +73,9 @@ namespace FolderProtect
             // 
             // chkSendEMail
             // 
-            this.chkSendEMail.Location = new System.Drawing.Point(175, 122);
+            this.chkSendEMail.Location = new System.Drawing.Point(15, 122);
             this.chkSendEMail.Name = "chkSendEMail";
-            this.chkSendEMail.Size = new System.Drawing.Size(310, 24);
+            this.chkSendEMail.Size = new System.Drawing.Size(470, 24);
             this.chkSendEMail.TabIndex = 2;
             // 
             // cmdOK

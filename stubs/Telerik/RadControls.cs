@@ -58,8 +58,12 @@ namespace Telerik.WinControls.UI
         public void EndInit() { }
     }
 
+    /// <summary>Sizes itself to its text by default, as the Telerik label does.</summary>
     public class RadLabel : Label, ISupportInitialize
     {
+        public RadLabel() { AutoSize = true; }
+        [DefaultValue(true)]
+        public override bool AutoSize { get { return base.AutoSize; } set { base.AutoSize = value; } }
         public string ThemeName { get; set; }
         public ContentAlignment TextAlignment { get { return TextAlign; } set { TextAlign = value; } }
         public void BeginInit() { }
