@@ -62,8 +62,6 @@ namespace Telerik.WinControls.UI
     public class RadLabel : Label, ISupportInitialize
     {
         public RadLabel() { AutoSize = true; }
-        [DefaultValue(true)]
-        public override bool AutoSize { get { return base.AutoSize; } set { base.AutoSize = value; } }
         public string ThemeName { get; set; }
         public ContentAlignment TextAlignment { get { return TextAlign; } set { TextAlign = value; } }
         public void BeginInit() { }
