@@ -299,6 +299,10 @@ namespace clsRegProtect
             StringBuilder psProcInc = new StringBuilder(8192);
             StringBuilder psProcExc = new StringBuilder(8192);
 
+            // Success means that at least one entry matched and every matching entry was removed.
+            bool bRemoved = false;
+            bool bRemoveFailed = false;
+
             // Walks from the last index down so that removing entry i cannot shift an index still
             // to be visited, in case the driver renumbers the entries above a removed one.
             for (int i = (dwEntries - 1); i >= 0; i--)
@@ -324,11 +328,12 @@ namespace clsRegProtect
                     if (psFileInc.ToString().IndexOf(szOrigFI, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         Result = Flt_RIRemoveEntry(i, szPassword);
+                        if (Result) bRemoved = true; else bRemoveFailed = true;
                     }
                 }
             }
 
-            return Result;
+            return bRemoved && !bRemoveFailed;
         }
 
         public static bool RegProt_ReleasePolicyByIndex(string szPassword, int dwEnrtyID)
@@ -341,8 +346,8 @@ namespace clsRegProtect
             if (!Result)
                 return Result;
 
-            // The ID is passed to the driver as given. No name check is made before removal.
-            if (dwEnrtyID > dwEntries)
+            // An ID from 0 to dwEntries - 1 is passed to the driver as given. No name check is made before removal.
+            if (dwEnrtyID < 0 || dwEnrtyID >= dwEntries)
             {
                 clsLog.main.WriteLogFile(string.Format("current EntryID [{0}] is greate than dwEntries [{1}] on RegProt_ReleasePolicyByIndex", dwEnrtyID, dwEntries), clsLog.main.LogType.Error);
                 return false;
@@ -365,7 +370,7 @@ namespace clsRegProtect
             if (!Result)
                 return Result;
 
-            if (dwEnrtyID > dwEntries)
+            if (dwEnrtyID < 0 || dwEnrtyID >= dwEntries)
             {
                 clsLog.main.WriteLogFile(string.Format("current EntryID [{0}] is greate than dwEntries [{1}] on RegProt_GetEntryID", dwEnrtyID, dwEntries), clsLog.main.LogType.Error);
                 return false;
@@ -425,6 +430,10 @@ namespace clsRegProtect
             StringBuilder psProcInc = new StringBuilder(8192);
             StringBuilder psProcExc = new StringBuilder(8192);
 
+            // As in RegProt_ReleasePolicy: at least one entry matched and every matching entry was switched.
+            bool bSwitched = false;
+            bool bSwitchFailed = false;
+
             for (int i = (dwEntries - 1); i >= 0; i--)
             {
                 psFileInc.Length = 0;
@@ -445,11 +454,12 @@ namespace clsRegProtect
                     if ( psFileInc.ToString().IndexOf(szOrigFI, System.StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         Result = Flt_RISetEnableEntry(i, szPassword, bSetEnable);
+                        if (Result) bSwitched = true; else bSwitchFailed = true;
                     }
                 }
             }
 
-            return Result;
+            return bSwitched && !bSwitchFailed;
         }
 
         public static bool RegProt_SetApplyPolicy(string szHeader, string szKey, uint dwProtection)

@@ -128,7 +128,7 @@ namespace clsSQLite
 
         /// <summary>
         /// Checks only that sql_conn is not null, not whether it is still open. Shows the database
-        /// error box whenever there is no connection.
+        /// error box when there is no connection and bDisplayMessage is true.
         /// </summary>
         public static bool IsConnectionDB(bool bDisplayMessage)
         {
@@ -138,7 +138,10 @@ namespace clsSQLite
             string szError = "";
             szError = clsLang.clsLang.msg_db_error;
 
-            clsCommon.main.ShowMyMessageBox(null, szError, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
+            if(bDisplayMessage == true)
+            {
+                clsCommon.main.ShowMyMessageBox(null, szError, MessageBoxButtons.OK, clsCommon.main.MessageType.Error);
+            }
 
             return false;
         }
@@ -209,12 +212,18 @@ namespace clsSQLite
             SQLiteCommand cmd = new SQLiteCommand(szQuery, sql_conn);
             SQLiteDataReader dr = cmd.ExecuteReader();
 
-            while(dr.Read())
+            // Closed in finally, so a failing read does not leave the shared connection busy.
+            try
             {
-                dwStatus = (int)dr["status"];
+                while(dr.Read())
+                {
+                    dwStatus = (int)dr["status"];
+                }
             }
-
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
 
             return true;
         }

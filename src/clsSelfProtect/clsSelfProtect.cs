@@ -42,8 +42,11 @@ namespace clsSelfProtect
 
         public static void DriverUnload()
         {
-            // Returns early when the file driver is not loaded, so in that case the registry
-            // driver is not terminated either.
+            // Unload Registry Protection. DriverLoad loads it whether or not the file driver loaded,
+            // so it is terminated before the early return below.
+            clsRegProtect.clsRegProtect.RegProt_TerminateDriver();
+
+            // Returns early when the file driver is not loaded.
             if(G_AFP_Handle == 0)
                 return;
 
@@ -51,9 +54,6 @@ namespace clsSelfProtect
             clsItls.clsItls.TerminateDriver(G_AFP_Handle);
             // Reset so that SelfProtection returns at once after unloading.
             G_AFP_Handle = 0;
-
-            // Unload Registry Protection
-            clsRegProtect.clsRegProtect.RegProt_TerminateDriver();
         }
         #endregion
 

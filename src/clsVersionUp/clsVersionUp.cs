@@ -186,24 +186,33 @@ namespace clsVersionUp
                 return retc;
             }
 
-            Newtonsoft.Json.Linq.JArray objJSON = Newtonsoft.Json.Linq.JArray.Parse(szRetVal);
-            
-            foreach (Newtonsoft.Json.Linq.JObject pair in objJSON)
+            // An answer that is not the expected list fails the fetch, as a failed request does.
+            try
             {
-                gVersionUpList.Add(new GetVersionUpListType()
+                Newtonsoft.Json.Linq.JArray objJSON = Newtonsoft.Json.Linq.JArray.Parse(szRetVal);
+            
+                foreach (Newtonsoft.Json.Linq.JObject pair in objJSON)
                 {
-                    szLocalPath = ReplacePath((string)pair.SelectToken("LocalPath"))                    ,
-                    szServerPath = (string)pair.SelectToken("ServerPath")                               ,
-                    szPureFileName = (string)pair.SelectToken("FileName")                               ,
-                    szTempFileName = ""                                                                 ,
-                    szMethod = (string)pair.SelectToken("Method")                                       ,
-                    szVersionNo = (string)pair.SelectToken("VersionNo")                                 ,
-                    dwSize = (int)pair.SelectToken("Size")                                              ,
-                    dwIsExec = (int)pair.SelectToken("IsExec")                                          ,
-                    dwNeedMessage = (int)pair.SelectToken("NeedMessage")                                ,
-                     bNeedDownload = false                                                              ,
-                    bCompleteDownload = false
-                });
+                    gVersionUpList.Add(new GetVersionUpListType()
+                    {
+                        szLocalPath = ReplacePath((string)pair.SelectToken("LocalPath"))                    ,
+                        szServerPath = (string)pair.SelectToken("ServerPath")                               ,
+                        szPureFileName = (string)pair.SelectToken("FileName")                               ,
+                        szTempFileName = ""                                                                 ,
+                        szMethod = (string)pair.SelectToken("Method")                                       ,
+                        szVersionNo = (string)pair.SelectToken("VersionNo")                                 ,
+                        dwSize = (int)pair.SelectToken("Size")                                              ,
+                        dwIsExec = (int)pair.SelectToken("IsExec")                                          ,
+                        dwNeedMessage = (int)pair.SelectToken("NeedMessage")                                ,
+                         bNeedDownload = false                                                              ,
+                        bCompleteDownload = false
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                clsLog.main.WriteLogFile("[Version] Invalid return value on GetVersionupList. Error=" + ex.Message, clsLog.main.LogType.Error);
+                return false;
             }
             
             clsLog.main.WriteLogFile("[Version] *** List Of Server List...", clsLog.main.LogType.Error);
@@ -296,98 +305,106 @@ namespace clsVersionUp
 
         private static bool CompareWithLocalFile()
         {
-            foreach (GetVersionUpListType item in gVersionUpList)
+            try
             {
-                clsLog.main.WriteLogFile(
-                                String.Format("[Version] CompareWithLocalFile for each file. LocalFile=[{0}], ServerFile=[{1}]",
-                                item.szLocalPath, item.szServerPath),
-                                clsLog.main.LogType.Information
-                );
+                foreach (GetVersionUpListType item in gVersionUpList)
+                {
+                    clsLog.main.WriteLogFile(
+                                    String.Format("[Version] CompareWithLocalFile for each file. LocalFile=[{0}], ServerFile=[{1}]",
+                                    item.szLocalPath, item.szServerPath),
+                                    clsLog.main.LogType.Information
+                    );
 
-                if (item.szPureFileName.Equals(g_AdjustSetupFile, 
-                                                    StringComparison.InvariantCultureIgnoreCase) == true)
-                {
-                    // ## 서버에 버전이 같으면 다운로드 하지 않는다.
-                    Version vNewVersion = new Version(item.szVersionNo);
-                    Version vCurrVersion = new Version(clsGlobal.clsGlobal.g_VersionNo);
-                    if (vNewVersion.CompareTo(vCurrVersion) != 0)
+                    if (item.szPureFileName.Equals(g_AdjustSetupFile, 
+                                                        StringComparison.InvariantCultureIgnoreCase) == true)
                     {
-                        clsLog.main.WriteLogFile(
-                            String.Format("[Version] Need to Download [{0}]. Server version=[{1}] local=[{2}]",
-                                item.szLocalPath, item.szVersionNo, clsGlobal.clsGlobal.g_VersionNo), 
-                                clsLog.main.LogType.Warning
-                        );
-                        item.bNeedDownload = true;
-                    }
-                }
-                else if (item.szPureFileName.Equals("version.ini", 
-                                                    StringComparison.InvariantCultureIgnoreCase) == true)
-                {
-                    Version vNewVersion = new Version(item.szVersionNo);
-                    Version vCurrVersion = new Version(clsGlobal.clsGlobal.g_VersionNo);
-                    if (vNewVersion.CompareTo(vCurrVersion) != 0)
-                    {
-                        clsLog.main.WriteLogFile(
-                            String.Format("[Version] Need to Download [{0}]. Server version=[{1}] local=[{2}]",
-                                item.szLocalPath, item.szVersionNo, clsGlobal.clsGlobal.g_VersionNo), 
-                                clsLog.main.LogType.Information
-                        );
-                        item.bNeedDownload = true;
-                    }
-                }
-                else
-                {
-                    // ## 타겟 파일의 존재 여부 체크
-                    if (File.Exists(item.szLocalPath) == false)
-                    {
-                        clsLog.main.WriteLogFile(
-                            String.Format("[Version] Local File [{0}] is not exist.. So need to download", item.szLocalPath), 
-                            clsLog.main.LogType.Error
-                            );
-                        item.bNeedDownload = true;
-                    }
-                    else if (item.szMethod == "V")
-                    {
-                        // ## 버전을 우선 체크
-                        string szCurVersion = "";
+                        // ## 서버에 버전이 같으면 다운로드 하지 않는다.
                         Version vNewVersion = new Version(item.szVersionNo);
-                        FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(item.szLocalPath);
-                        if (myFileVersionInfo.FileVersion != null)
-                        {
-                            szCurVersion = myFileVersionInfo.FileMajorPart.ToString() + "." + myFileVersionInfo.FileMinorPart.ToString() + "." +
-                                myFileVersionInfo.FileBuildPart.ToString() + "." + myFileVersionInfo.FilePrivatePart.ToString();
-                        }
-                        else
-                        {
-                            szCurVersion = "0.0.0.0";
-                        }
-                        szCurVersion = szCurVersion.Replace(",", ".");
-                        szCurVersion = szCurVersion.Replace(" ", "");
-                        Version vCurrVersion = new Version(szCurVersion);
+                        Version vCurrVersion = new Version(clsGlobal.clsGlobal.g_VersionNo);
                         if (vNewVersion.CompareTo(vCurrVersion) != 0)
                         {
                             clsLog.main.WriteLogFile(
-                                String.Format("[Version] Server version is latest.. LocalFile [{0} :: {1}]. ServerFile is [{2} :: {3}].. So need to download", 
-                                        item.szLocalPath, vCurrVersion.ToString(), item.szServerPath, vNewVersion.ToString()), 
-                                        clsLog.main.LogType.Error
+                                String.Format("[Version] Need to Download [{0}]. Server version=[{1}] local=[{2}]",
+                                    item.szLocalPath, item.szVersionNo, clsGlobal.clsGlobal.g_VersionNo), 
+                                    clsLog.main.LogType.Warning
+                            );
+                            item.bNeedDownload = true;
+                        }
+                    }
+                    else if (item.szPureFileName.Equals("version.ini", 
+                                                        StringComparison.InvariantCultureIgnoreCase) == true)
+                    {
+                        Version vNewVersion = new Version(item.szVersionNo);
+                        Version vCurrVersion = new Version(clsGlobal.clsGlobal.g_VersionNo);
+                        if (vNewVersion.CompareTo(vCurrVersion) != 0)
+                        {
+                            clsLog.main.WriteLogFile(
+                                String.Format("[Version] Need to Download [{0}]. Server version=[{1}] local=[{2}]",
+                                    item.szLocalPath, item.szVersionNo, clsGlobal.clsGlobal.g_VersionNo), 
+                                    clsLog.main.LogType.Information
+                            );
+                            item.bNeedDownload = true;
+                        }
+                    }
+                    else
+                    {
+                        // ## 타겟 파일의 존재 여부 체크
+                        if (File.Exists(item.szLocalPath) == false)
+                        {
+                            clsLog.main.WriteLogFile(
+                                String.Format("[Version] Local File [{0}] is not exist.. So need to download", item.szLocalPath), 
+                                clsLog.main.LogType.Error
                                 );
                             item.bNeedDownload = true;
                         }
-                    }
-                    else if (item.szMethod == "S")
-                    {
-                        FileInfo myFileInfo = new FileInfo(item.szLocalPath);
-                        if (myFileInfo.Length != item.dwSize)
+                        else if (item.szMethod == "V")
                         {
-                            clsLog.main.WriteLogFile(
-                                String.Format("[Version] File size is different.. LocalFile [{0} :: {1}]. ServerFile is [{2} :: {3}].. So need to download",
-                                        item.szLocalPath, myFileInfo.Length, item.szServerPath, item.dwSize), 
-                                        clsLog.main.LogType.Error
-                                 );
-                            item.bNeedDownload = true;
+                            // ## 버전을 우선 체크
+                            string szCurVersion = "";
+                            Version vNewVersion = new Version(item.szVersionNo);
+                            FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(item.szLocalPath);
+                            if (myFileVersionInfo.FileVersion != null)
+                            {
+                                szCurVersion = myFileVersionInfo.FileMajorPart.ToString() + "." + myFileVersionInfo.FileMinorPart.ToString() + "." +
+                                    myFileVersionInfo.FileBuildPart.ToString() + "." + myFileVersionInfo.FilePrivatePart.ToString();
+                            }
+                            else
+                            {
+                                szCurVersion = "0.0.0.0";
+                            }
+                            szCurVersion = szCurVersion.Replace(",", ".");
+                            szCurVersion = szCurVersion.Replace(" ", "");
+                            Version vCurrVersion = new Version(szCurVersion);
+                            if (vNewVersion.CompareTo(vCurrVersion) != 0)
+                            {
+                                clsLog.main.WriteLogFile(
+                                    String.Format("[Version] Server version is latest.. LocalFile [{0} :: {1}]. ServerFile is [{2} :: {3}].. So need to download", 
+                                            item.szLocalPath, vCurrVersion.ToString(), item.szServerPath, vNewVersion.ToString()), 
+                                            clsLog.main.LogType.Error
+                                    );
+                                item.bNeedDownload = true;
+                            }
+                        }
+                        else if (item.szMethod == "S")
+                        {
+                            FileInfo myFileInfo = new FileInfo(item.szLocalPath);
+                            if (myFileInfo.Length != item.dwSize)
+                            {
+                                clsLog.main.WriteLogFile(
+                                    String.Format("[Version] File size is different.. LocalFile [{0} :: {1}]. ServerFile is [{2} :: {3}].. So need to download",
+                                            item.szLocalPath, myFileInfo.Length, item.szServerPath, item.dwSize), 
+                                            clsLog.main.LogType.Error
+                                     );
+                                item.bNeedDownload = true;
+                            }
                         }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                clsLog.main.WriteLogFile("[Version] Invalid server data on CompareWithLocalFile. Error=" + ex.Message, clsLog.main.LogType.Error);
+                return false;
             }
 
             return true;
@@ -505,8 +522,10 @@ namespace clsVersionUp
         {
             try
             {
-                Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(szZipFileName);
-                zip.ExtractAll(szOutputDirectory, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
+                using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(szZipFileName))
+                {
+                    zip.ExtractAll(szOutputDirectory, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
+                }
                 return true;
             }
             catch (Exception ex)
@@ -527,8 +546,10 @@ namespace clsVersionUp
                 processStartInfo.UseShellExecute = false;
                 processStartInfo.CreateNoWindow = true;
 
-                System.Diagnostics.Process p = System.Diagnostics.Process.Start(processStartInfo);
-                p.WaitForExit();
+                using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(processStartInfo))
+                {
+                    p.WaitForExit();
+                }
 
                 System.Threading.Thread.Sleep(500);
 
@@ -584,15 +605,23 @@ namespace clsVersionUp
 
             string szMainVersionNo = "";
             string szPatchDownloadURL = "";
-            Newtonsoft.Json.Linq.JArray objJSON = Newtonsoft.Json.Linq.JArray.Parse(szRetVal);
-            foreach (Newtonsoft.Json.Linq.JObject pair in objJSON)
+            try
             {
-                dwIsAutoVersionUp = (int)pair.SelectToken("IsAutoVersionUp");
-                szCurVersionNo = (string)pair.SelectToken("CurrentVersionNo");
-                szMainVersionNo = (string)pair.SelectToken("MainVersionNo");
-                szPatchDownloadURL = (string)pair.SelectToken("PatchDownloadURL");
-                cboCtrl.Items.Add(szMainVersionNo);
-                cboCtrl.Items[cboCtrl.Items.Count - 1].Tag = szPatchDownloadURL;
+                Newtonsoft.Json.Linq.JArray objJSON = Newtonsoft.Json.Linq.JArray.Parse(szRetVal);
+                foreach (Newtonsoft.Json.Linq.JObject pair in objJSON)
+                {
+                    dwIsAutoVersionUp = (int)pair.SelectToken("IsAutoVersionUp");
+                    szCurVersionNo = (string)pair.SelectToken("CurrentVersionNo");
+                    szMainVersionNo = (string)pair.SelectToken("MainVersionNo");
+                    szPatchDownloadURL = (string)pair.SelectToken("PatchDownloadURL");
+                    cboCtrl.Items.Add(szMainVersionNo);
+                    cboCtrl.Items[cboCtrl.Items.Count - 1].Tag = szPatchDownloadURL;
+                }
+            }
+            catch (Exception ex)
+            {
+                clsLog.main.WriteLogFile("[Version] Invalid return value on GetVersionupListAndFillToList. Error=" + ex.Message, clsLog.main.LogType.Error);
+                return;
             }
 
             if (szCurVersionNo.Length > 0)
@@ -658,16 +687,25 @@ namespace clsVersionUp
                 return false;
             }
             
-            Newtonsoft.Json.Linq.JToken objJSON = Newtonsoft.Json.Linq.JObject.Parse(szRetVal);
-            int dwErrorCode = (int)objJSON.SelectToken("ErrorCode");
-            if (dwErrorCode == 0)
+            try
             {
-                return true;
+                Newtonsoft.Json.Linq.JToken objJSON = Newtonsoft.Json.Linq.JObject.Parse(szRetVal);
+                int dwErrorCode = (int)objJSON.SelectToken("ErrorCode");
+                if (dwErrorCode == 0)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
-            else
+            catch (Exception ex)
             {
+                clsLog.main.WriteLogFile("[Version] Invalid return value on SaveVersionInfo. Error=" + ex.Message, clsLog.main.LogType.Error);
                 return false;
             }
+
         }
 
     }

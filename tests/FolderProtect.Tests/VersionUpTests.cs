@@ -1,5 +1,10 @@
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using G = clsGlobal.clsGlobal;
@@ -44,6 +49,69 @@ namespace FolderProtect.Tests
             G.g_IsAdminGroup = true;
             VU.CheckVersionUpThread("");
             AssertUpdated();
+        }
+
+        /// <summary>Runs act while every request of the program is answered with szBody by a proxy of its own.</summary>
+        private static void WithServerAnswer(string szBody, Action act)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        {
+                            NetworkStream ns = client.GetStream();
+                            string szHead = "";
+                            while (!szHead.EndsWith("\r\n\r\n")) szHead += (char)ns.ReadByte();
+                            int dwLength = szHead.IndexOf("Content-Length: ") < 0 ? 0 : int.Parse(szHead.Split(new[] { "Content-Length: " }, 2, StringSplitOptions.None)[1].Split('\r')[0]);
+                            for (int ii = 0; ii < dwLength; ii++) ns.ReadByte();
+                            byte[] pBody = Encoding.UTF8.GetBytes(szBody);
+                            byte[] pHead = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + pBody.Length + "\r\nConnection: close\r\n\r\n");
+                            ns.Write(pHead, 0, pHead.Length);
+                            ns.Write(pBody, 0, pBody.Length);
+                        }
+                    }
+                }
+                catch (SocketException) { }
+                catch (ObjectDisposedException) { }
+            }) { IsBackground = true }.Start();
+
+            IWebProxy oldProxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+            try { act(); }
+            finally
+            {
+                WebRequest.DefaultWebProxy = oldProxy;
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void AMalformedServerAnswerFailsTheUpdateInsteadOfThrowing()
+        {
+            G.g_Link_LicenseKey = "LKEY1-VERUP";
+            WithServerAnswer("<html><body>500 Internal Server Error</body></html>", () =>
+            {
+                VU.CheckVersionUpThread("");
+                Assert.False(VU.g_IsVersionUpCompleted);
+
+                Telerik.WinControls.UI.RadDropDownList cbo = new Telerik.WinControls.UI.RadDropDownList();
+                int dwIsAuto = -1;
+                string szCurrent = "";
+                VU.GetVersionupListAndFillToList(G.g_ProductType, ref dwIsAuto, ref szCurrent, cbo);
+                Assert.Equal(1, cbo.Items.Count);
+                Assert.False(VU.SaveVersionInfo(G.g_ProductType, true, "1.0.0.1"));
+            });
+
+            // a listed version.ini without a version number
+            WithServerAnswer("[{\"LocalPath\":\"{programdata}\\\\version.ini\",\"ServerPath\":\"/v\",\"FileName\":\"version.ini\",\"Method\":\"S\",\"VersionNo\":\"\",\"Size\":1,\"IsExec\":0,\"NeedMessage\":1}]",
+                () => VU.CheckVersionUpThread(""));
+            Assert.False(VU.g_IsVersionUpCompleted);
+            G.g_Link_LicenseKey = "";
         }
 
         [Fact]
