@@ -705,7 +705,6 @@ namespace clsVersionUp
                 clsLog.main.WriteLogFile("[Version] Invalid return value on SaveVersionInfo. Error=" + ex.Message, clsLog.main.LogType.Error);
                 return false;
             }
-
         }
 
     }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -67,7 +68,8 @@ namespace FolderProtect.Tests
                             NetworkStream ns = client.GetStream();
                             string szHead = "";
                             while (!szHead.EndsWith("\r\n\r\n")) szHead += (char)ns.ReadByte();
-                            int dwLength = szHead.IndexOf("Content-Length: ") < 0 ? 0 : int.Parse(szHead.Split(new[] { "Content-Length: " }, 2, StringSplitOptions.None)[1].Split('\r')[0]);
+                            Match mLength = Regex.Match(szHead, "Content-Length: (\\d+)");
+                            int dwLength = mLength.Success ? int.Parse(mLength.Groups[1].Value) : 0;
                             for (int ii = 0; ii < dwLength; ii++) ns.ReadByte();
                             byte[] pBody = Encoding.UTF8.GetBytes(szBody);
                             byte[] pHead = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + pBody.Length + "\r\nConnection: close\r\n\r\n");
