@@ -336,7 +336,7 @@ namespace clsRegProtect
             return bRemoved && !bRemoveFailed;
         }
 
-        public static bool RegProt_ReleasePolicyByIndex(string szPassword, int dwEnrtyID)
+        public static bool RegProt_ReleasePolicyByIndex(string szPassword, int dwEntryID)
         {
             bool Result = false;
             int dwEntries = 0;
@@ -347,18 +347,18 @@ namespace clsRegProtect
                 return Result;
 
             // An ID from 0 to dwEntries - 1 is passed to the driver as given. No name check is made before removal.
-            if (dwEnrtyID < 0 || dwEnrtyID >= dwEntries)
+            if (dwEntryID < 0 || dwEntryID >= dwEntries)
             {
-                clsLog.main.WriteLogFile(string.Format("current EntryID [{0}] is greate than dwEntries [{1}] on RegProt_ReleasePolicyByIndex", dwEnrtyID, dwEntries), clsLog.main.LogType.Error);
+                clsLog.main.WriteLogFile(string.Format("current EntryID [{0}] is greate than dwEntries [{1}] on RegProt_ReleasePolicyByIndex", dwEntryID, dwEntries), clsLog.main.LogType.Error);
                 return false;
             }
 
-            Result = Flt_RIRemoveEntry(dwEnrtyID, szPassword);
+            Result = Flt_RIRemoveEntry(dwEntryID, szPassword);
 
             return Result;
         }
 
-        public static bool RegProt_GetEntryID(int dwEnrtyID, string szPassword, ref string szFI, ref string szFE, ref string szPI, ref string szPE, ref uint dwProtection, ref bool bActive)
+        public static bool RegProt_GetEntryID(int dwEntryID, string szPassword, ref string szFI, ref string szFE, ref string szPI, ref string szPE, ref uint dwProtection, ref bool bActive)
         {
             bool Result = false;
             int dwEntries = 0;
@@ -370,9 +370,9 @@ namespace clsRegProtect
             if (!Result)
                 return Result;
 
-            if (dwEnrtyID < 0 || dwEnrtyID >= dwEntries)
+            if (dwEntryID < 0 || dwEntryID >= dwEntries)
             {
-                clsLog.main.WriteLogFile(string.Format("current EntryID [{0}] is greate than dwEntries [{1}] on RegProt_GetEntryID", dwEnrtyID, dwEntries), clsLog.main.LogType.Error);
+                clsLog.main.WriteLogFile(string.Format("current EntryID [{0}] is greate than dwEntries [{1}] on RegProt_GetEntryID", dwEntryID, dwEntries), clsLog.main.LogType.Error);
                 return false;
             }
 
@@ -389,7 +389,7 @@ namespace clsRegProtect
             dwEntryProtection = 0;
 
             // A failed read returns false before anything is logged or copied out.
-            Result = Flt_RIGetEntryID(dwEnrtyID, szPassword, psFileInc, psFileExc, psProcInc, psProcExc, ref bEntryActive, ref dwEntryProtection);
+            Result = Flt_RIGetEntryID(dwEntryID, szPassword, psFileInc, psFileExc, psProcInc, psProcExc, ref bEntryActive, ref dwEntryProtection);
             if (!Result)
             {
                 return Result;
