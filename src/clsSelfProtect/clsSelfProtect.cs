@@ -156,7 +156,7 @@ namespace clsSelfProtect
 
                 // Prevent write access to the program's registry keys
                 uint Operation = clsRegProtect.clsRegProtect.G_OperationWrite;
-                const uint OperationAllow = 0x00000004;
+                const uint dwFlags = clsRegProtect.clsRegProtect.ARP_FLAG_SAVE_ENTRY_ON_SHUTDOWN;
                 const uint Timeout = 30000;
 
                 string szRPL = "";
@@ -173,7 +173,7 @@ namespace clsSelfProtect
                                                                         "*",        //User Names
                                                                         szARP_ExcludeList,     //Exclude image path
                                                                         true,       //Policy Valid
-                                                                        OperationAllow,             //Access Flags
+                                                                        dwFlags,                    //Flags: save the entry on shutdown
                                                                         Timeout,                    //Timeout
                                                                         Operation,          //Operation Flags
                                                                         true);                 //Gray Policy
@@ -190,7 +190,7 @@ namespace clsSelfProtect
                                                                         "*",        //User Names
                                                                         szARP_ExcludeList,     //Exclude image path
                                                                         true,       //Policy Valid
-                                                                        OperationAllow,             //Access Flags
+                                                                        dwFlags,                    //Flags: save the entry on shutdown
                                                                         Timeout,                    //Timeout
                                                                         Operation,          //Operation Flags
                                                                         true);                 //Gray Policy
