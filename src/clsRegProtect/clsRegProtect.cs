@@ -467,7 +467,7 @@ namespace clsRegProtect
             bool Result = true;
             bool bActive = true;
             // Entries added here are kept across shutdown and reboot.
-            uint dwFlags = (uint)clsRegProtect.ARP_FLAG_SAVE_ENTRY_ON_SHUTDOWN;
+            uint dwFlags = clsRegProtect.ARP_FLAG_SAVE_ENTRY_ON_SHUTDOWN;
             uint dwTimeOut = 30000;
             int RegID;
 

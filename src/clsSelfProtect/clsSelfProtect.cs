@@ -37,7 +37,7 @@ namespace clsSelfProtect
             }
 
             // Load Registry Protection
-            bool bStatus = clsRegProtect.clsRegProtect.RegProt_InitializeDriver();
+            clsRegProtect.clsRegProtect.RegProt_InitializeDriver();
         }
 
         public static void DriverUnload()
