@@ -89,7 +89,10 @@ namespace clsItls
             return nRet;
         }
 
-        /// <summary>Removes every entry whose include list contains szPolicyID.</summary>
+        /// <summary>
+        /// Removes every entry whose include list contains szPolicyID. True when at least one matched and
+        /// every match was removed, as in clsRegProtect.RegProt_ReleasePolicy.
+        /// </summary>
         public static bool ReleasePolicy(int dwHandle, string szPolicyID)
         {
             int dwEntries = 0;
@@ -102,16 +105,18 @@ namespace clsItls
                 return Result;
 
             StringBuilder psFileInc = new StringBuilder(8192);
+            bool bRemoved = false;
+            bool bRemoveFailed = false;
             for (int i = (dwEntries - 1); i >= 0; i--)
             {
                 psFileInc.Length = 0;
                 if (Flt_FIGetEntryID(dwHandle, i, g_AFP_Password, psFileInc, ref dwOperation) &&
                     psFileInc.ToString().IndexOf(szPolicyID, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    Result = Flt_FIRemoveEntry(dwHandle, i, g_AFP_Password);
+                    if (Flt_FIRemoveEntry(dwHandle, i, g_AFP_Password)) bRemoved = true; else bRemoveFailed = true;
                 }
             }
-            return Result;
+            return bRemoved && !bRemoveFailed;
         }
 
         public static bool SaveToRegistry(int dwHandle)
